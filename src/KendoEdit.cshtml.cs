@@ -1,5 +1,6 @@
 #pragma warning disable 1591
 
+[assembly: global::Microsoft.AspNetCore.Razor.Hosting.RazorCompiledItemAttribute(typeof(AspNetCore.Views_Home_KendoEdit), @"mvc.1.0.view", @"/Views/Home/KendoEdit.cshtml")]
 namespace AspNetCore
 {
     #line hidden
