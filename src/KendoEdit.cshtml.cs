@@ -93,7 +93,8 @@ WriteLiteral(@"
         },
         { command: [""edit"", ""destroy""], title: ""&nbsp;"", width: ""200px"" },    
         ],
-        dataSource: [{
+        editable: ""inline"",
+        dataSource: { data: [{
                 name: ""Joe"", age: 33, value: 1
             },
             {
@@ -102,7 +103,7 @@ WriteLiteral(@"
             {
                 name: ""Jack"", age: 29, value: 3
             }
-        ],
+        ], schema: { model: { id: ""name"" } } },
         toolbar: [""create""],
         dataBound: function(e) {
             var grid = e.sender;

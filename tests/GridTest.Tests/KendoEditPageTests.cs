@@ -66,5 +66,49 @@ namespace GridTest.Tests
             Assert.Equal("3", driver.ExecuteScript("return $('#grid').data('kendoGrid').dataSource.at(0).value")?.ToString());
             Assert.Throws<StaleElementReferenceException>(() => joe.Text);
         }
+
+        [Fact]
+        public void Add_KeepsTheNewRowAfterSave()
+        {
+            driver.FindElement(By.XPath("//button[normalize-space()='Add']")).Click();
+            driver.FindElement(By.Id("name")).SendKeys("Jim");
+            driver.FindElement(By.CssSelector("td[data-container-for=age] input")).SendKeys("40");
+            Click(RowElements()[0], "Save");
+
+            wait.Until(_ => Drawn(4));
+            Assert.StartsWith("Jim 40 ", Rows()[0]);
+        }
+
+        [Fact]
+        public void Edit_SaveKeepsTheChangeAndCancelKeepsTheRow()
+        {
+            Click(RowElements()[1], "Edit");
+            var name = driver.FindElement(By.Id("name"));
+            name.Clear();
+            name.SendKeys("Josh");
+            Click(RowElements()[1], "Save");
+            wait.Until(_ => Rows()[1] == "Josh 36 Alaska");
+            Assert.Empty(driver.FindElements(By.CssSelector(".k-grid-edit-row")));
+
+            Click(RowElements()[2], "Edit");
+            driver.FindElement(By.Id("name")).SendKeys("son");
+            Click(RowElements()[2], "Cancel");
+            wait.Until(_ => driver.FindElements(By.CssSelector(".k-grid-edit-row")).Count == 0);
+            Assert.Equal(3, Rows().Count);
+            Assert.StartsWith("Jack 29", Rows()[2]);
+        }
+
+        [Fact]
+        public void Delete_RemovesTheRowOnlyWhenConfirmed()
+        {
+            Click(RowElements()[1], "Delete");
+            driver.SwitchTo().Alert().Dismiss();
+            Assert.Equal(3, Rows().Count);
+
+            Click(RowElements()[1], "Delete");
+            driver.SwitchTo().Alert().Accept();
+            wait.Until(_ => Rows().Count == 2);
+            Assert.Equal(new[] { "Joe 33 Alabama", "Jack 29 Arizona" }, Rows());
+        }
     }
 }
