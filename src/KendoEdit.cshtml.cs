@@ -117,7 +117,7 @@ WriteLiteral(@"
                 var dataItem = grid.dataItem(this);
                 var ddt = $(this).find('.dropDownTemplate');
 
-                $(ddt).kendoDropDownList({
+                ddt.kendoDropDownList({
                     value: dataItem.value,
                     dataSource: ddlDataSource,
                     dataTextField: ""displayValue"",
@@ -129,9 +129,7 @@ WriteLiteral(@"
     });
 
     function columnTemplateFunction(dataItem) {
-        var input = '<input class=""dropDownTemplate""/>'
-
-        return input
+        return '<input class=""dropDownTemplate""/>'
     };
 
     function onDDLChange(e) {
